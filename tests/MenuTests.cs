@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class MenuTests {
+
+	static void Prefs (params (string key, int value)[] prefs) {
+		PlayerPrefs.DeleteAll();
+		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
+	}
+
+	// runs the example on these input lines and returns what it printed
+	static string Run (string input) {
+		Application.loadedLevelName = null;
+		Application.quitCalled = false;
+		StringWriter output = new StringWriter();
+		Console.SetIn(new StringReader(input));
+		Console.SetOut(output);
+		Assembly.Load("example").EntryPoint.Invoke(null, new object[] { new string[0] });
+		return output.ToString();
+	}
+
+	[Theory]
+	[InlineData(0)]
+	[InlineData(200)]
+	public void StartGameBeginsStageOne (int levelEndScore) {
+		Prefs(("Level", 5), ("LevelEndScore", levelEndScore), ("Target", 300));
+		Run("click 400 660\n");
+		Assert.Equal("Main", Application.loadedLevelName);
+		Assert.Equal(new[] { 0, 1, 0, 50, 60 }, new[] { "Score", "Level", "LevelEndScore", "Target", "TimeLimit" }.Select(k => PlayerPrefs.GetInt(k, -1)));
+	}
+
+	[Theory]
+	[InlineData(4, 0, false, false, false)]
+	[InlineData(2, 230, false, false, false)]
+	[InlineData(3, 230, true, false, false)]
+	[InlineData(4, 230, true, false, true)]
+	[InlineData(5, 230, true, true, false)]
+	public void ContinueArmsByLevel (int level, int levelEndScore, bool shield, bool bomb, bool bonus) {
+		Prefs(("Level", level), ("LevelEndScore", levelEndScore), ("Target", 120));
+		Run("click 400 540\n");
+		Assert.Equal(levelEndScore > 0 ? "Main" : null, Application.loadedLevelName);
+		Assert.Equal(new[] { shield, bomb, bonus }, new[] { "isShield", "isBomb", "isBonus" }.Select(PlayerPrefs.HasKey));
+		Assert.Equal(levelEndScore > 0 ? levelEndScore : -1, PlayerPrefs.GetInt("Score", -1));
+	}
+
+	[Theory]
+	[InlineData("click 400 900\n")]
+	[InlineData("key Escape\n")]
+	public void QuitKeepsOnlyTheGame (string input) {
+		Prefs(("Level", 4), ("LevelEndScore", 230), ("HighScore", 900), ("Target", 120), ("Score", 230), ("isShield", 1));
+		Run(input);
+		Assert.True(Application.quitCalled);
+		Assert.Null(Application.loadedLevelName);
+		Assert.Equal(new[] { 4, 230, 900, 120 }, new[] { "Level", "LevelEndScore", "HighScore", "Target" }.Select(k => PlayerPrefs.GetInt(k)));
+		Assert.False(PlayerPrefs.HasKey("Score") || PlayerPrefs.HasKey("isShield"));
+	}
+}
