@@ -29,10 +29,10 @@ public class MenuTests {
 	[InlineData(0)]
 	[InlineData(200)]
 	public void StartGameBeginsStageOne (int levelEndScore) {
-		Prefs(("Level", 5), ("LevelEndScore", levelEndScore), ("Target", 300));
+		Prefs(("Level", 5), ("LevelEndScore", levelEndScore), ("Target", 300), ("isShield", 1), ("isBomb", 1), ("isBonus", 1));
 		Run("click 400 660\n");
 		Assert.Equal("Main", Application.loadedLevelName);
-		Assert.Equal(new[] { 0, 1, 0, 50, 60 }, new[] { "Score", "Level", "LevelEndScore", "Target", "TimeLimit" }.Select(k => PlayerPrefs.GetInt(k, -1)));
+		Assert.Equal(new[] { 0, 1, 0, 50, 60, 0, 0, 0 }, new[] { "Score", "Level", "LevelEndScore", "Target", "TimeLimit", "isShield", "isBomb", "isBonus" }.Select(k => PlayerPrefs.GetInt(k, -1)));
 	}
 
 	[Theory]

@@ -115,9 +115,9 @@ public class startUpSeeSharp : MonoBehaviour {
 				PlayerPrefs.SetInt("Target", 50);
 				PlayerPrefs.SetInt("TimeLimit", 60);
 				
-				PlayerPrefs.GetInt("isBomb", 0);
-				PlayerPrefs.GetInt("isShield", 0);
-				PlayerPrefs.GetInt("isBonus", 0);
+				PlayerPrefs.SetInt("isBomb", 0);
+				PlayerPrefs.SetInt("isShield", 0);
+				PlayerPrefs.SetInt("isBonus", 0);
 				
 				
 				Application.LoadLevel("Main");
@@ -137,9 +137,9 @@ public class startUpSeeSharp : MonoBehaviour {
 				PlayerPrefs.SetInt("Target", 50);
 				PlayerPrefs.SetInt("TimeLimit", 60);
 				
-				PlayerPrefs.GetInt("isBomb", 0);
-				PlayerPrefs.GetInt("isShield", 0);
-				PlayerPrefs.GetInt("isBonus", 0);
+				PlayerPrefs.SetInt("isBomb", 0);
+				PlayerPrefs.SetInt("isShield", 0);
+				PlayerPrefs.SetInt("isBonus", 0);
 				
 				
 				Application.LoadLevel("Main");
