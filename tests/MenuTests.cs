@@ -16,7 +16,7 @@ public class MenuTests {
 
 	// runs the example on these input lines and returns what it printed
 	static string Run (string input) {
-		Application.loadedLevelName = null;
+		Application.loadedLevelName = Application.openedURL = null;
 		Application.quitCalled = false;
 		StringWriter output = new StringWriter();
 		Console.SetIn(new StringReader(input));
@@ -59,5 +59,14 @@ public class MenuTests {
 		Assert.Null(Application.loadedLevelName);
 		Assert.Equal(new[] { 4, 230, 900, 120 }, new[] { "Level", "LevelEndScore", "HighScore", "Target" }.Select(k => PlayerPrefs.GetInt(k)));
 		Assert.False(PlayerPrefs.HasKey("Score") || PlayerPrefs.HasKey("isShield"));
+	}
+
+	[Fact]
+	public void RateUsOpensTheStorePage () {
+		Prefs();
+		Run("click 400 780\n");
+		Assert.Equal("market://details?id=com.Company.ProductName", Application.openedURL);
+		Assert.Null(Application.loadedLevelName);
+		Assert.False(Application.quitCalled);
 	}
 }

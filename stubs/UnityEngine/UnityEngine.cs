@@ -84,6 +84,8 @@ namespace UnityEngine {
 	public static class Application {
 		public static string loadedLevelName, openedURL;
 		public static bool quitCalled;
+		// the player settings' identifier: Unity's default
+		public static string bundleIdentifier = "com.Company.ProductName";
 		public static void LoadLevel (string name) {
 			loadedLevelName = name;
 			Console.WriteLine("LoadLevel " + name);
@@ -91,6 +93,10 @@ namespace UnityEngine {
 		public static void Quit () {
 			quitCalled = true;
 			Console.WriteLine("Quit");
+		}
+		public static void OpenURL (string url) {
+			openedURL = url;
+			Console.WriteLine("OpenURL " + url);
 		}
 	}
 

@@ -163,6 +163,7 @@ public class startUpSeeSharp : MonoBehaviour {
 		
 		if(GUI.Button(rateUsR, "", rateUsStyle))
 		{
+			Application.OpenURL("market://details?id=" + Application.bundleIdentifier);
 		}
 
 	}
