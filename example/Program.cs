@@ -20,6 +20,7 @@ while (Application.loadedLevelName == null && !Application.quitCalled && (line =
 	string verb = words.Length > 0 ? words[0] : "";
 	Input.click = verb == "click" ? new Vector3(int.Parse(words[1]), int.Parse(words[2]), 0) : null;
 	Input.key = verb == "key" ? Enum.Parse<KeyCode>(words[1]) : KeyCode.None;
+	if (verb == "score") highScore.SaveHighScore(words[1], int.Parse(words[2]));
 	menu.SendMessage("Update");
 	menu.SendMessage("OnGUI");
 }

@@ -69,4 +69,21 @@ public class MenuTests {
 		Assert.Null(Application.loadedLevelName);
 		Assert.False(Application.quitCalled);
 	}
+
+	[Fact]
+	public void SaveHighScoreKeepsTheBestTen () {
+		Prefs();
+		Run("score ann 50\nscore bob 70\nscore cy 70\n" + string.Concat(Enumerable.Range(1, 7).Select(i => $"score d{i} 60\n")) + "score low 10\nscore top 99\n");
+		Assert.Equal("top bob cy d1 d2 d3 d4 d5 d6 d7", string.Join(" ", Enumerable.Range(1, 10).Select(i => PlayerPrefs.GetString("HighScore" + i + "name"))));
+		Assert.Equal(60, PlayerPrefs.GetInt("HighScore10score"));
+		Assert.False(PlayerPrefs.HasKey("HighScore11score"));
+	}
+
+	[Fact]
+	public void HighScoreStartListsBestFirst () {
+		Prefs();
+		Run("score ann 50\nscore bob 70\nscore cy 70\n");
+		string[] lines = Run("").Split('\n');
+		Assert.Equal(new[] { "Name: bob           Score: 70", "Name: cy           Score: 70", "Name: ann           Score: 50" }, lines.Where(l => l.StartsWith("Name: ")));
+	}
 }

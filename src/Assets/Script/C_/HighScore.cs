@@ -22,7 +22,7 @@ public class HighScore : MonoBehaviour {
 	
 	}
 
-	void SaveHighScore(string name, int score)
+	public void SaveHighScore(string name, int score)
 	{
 		List<Scores> _tempscores = new List<Scores>();
 
