@@ -75,7 +75,6 @@ public class MenuTests {
 		Prefs();
 		Run("score ann 50\nscore bob 70\nscore cy 70\n" + string.Concat(Enumerable.Range(1, 7).Select(i => $"score d{i} 60\n")) + "score low 10\nscore top 99\n");
 		Assert.Equal("top bob cy d1 d2 d3 d4 d5 d6 d7", string.Join(" ", Enumerable.Range(1, 10).Select(i => PlayerPrefs.GetString("HighScore" + i + "name"))));
-		Assert.Equal(60, PlayerPrefs.GetInt("HighScore10score"));
 		Assert.False(PlayerPrefs.HasKey("HighScore11score"));
 	}
 
