@@ -53,11 +53,11 @@ public class MenuTests {
 	[InlineData("click 400 900\n")]
 	[InlineData("key Escape\n")]
 	public void QuitKeepsOnlyTheGame (string input) {
-		Prefs(("Level", 4), ("LevelEndScore", 230), ("HighScore", 900), ("Target", 120), ("Score", 230), ("isShield", 1));
+		Prefs(("Level", 4), ("LevelEndScore", 230), ("HighScore", 900), ("Target", 120), ("Score", 230), ("isShield", 1), ("HighScore1score", 70));
 		Run(input);
 		Assert.True(Application.quitCalled);
 		Assert.Null(Application.loadedLevelName);
-		Assert.Equal(new[] { 4, 230, 900, 120 }, new[] { "Level", "LevelEndScore", "HighScore", "Target" }.Select(k => PlayerPrefs.GetInt(k)));
+		Assert.Equal(new[] { 4, 230, 900, 120, 70 }, new[] { "Level", "LevelEndScore", "HighScore", "Target", "HighScore1score" }.Select(k => PlayerPrefs.GetInt(k)));
 		Assert.False(PlayerPrefs.HasKey("Score") || PlayerPrefs.HasKey("isShield"));
 	}
 

@@ -59,7 +59,7 @@ public class startUpSeeSharp : MonoBehaviour {
 		if( Input.GetKey( KeyCode.Escape ) )
 		{
 			print ("Quit");
-			PlayerPrefs.DeleteAll();
+			foreach(string key in new[] {"Score", "TimeLimit", "isBomb", "isShield", "isBonus"}) PlayerPrefs.DeleteKey(key);
 			
 			PlayerPrefs.SetInt("Level", level);
 			PlayerPrefs.SetInt("LevelEndScore", levelEndScore);
@@ -151,7 +151,7 @@ public class startUpSeeSharp : MonoBehaviour {
 		
 		if(GUI.Button(quitStyleR, "", quitStyle))
 		{
-			PlayerPrefs.DeleteAll();
+			foreach(string key in new[] {"Score", "TimeLimit", "isBomb", "isShield", "isBonus"}) PlayerPrefs.DeleteKey(key);
 			
 			PlayerPrefs.SetInt("Level", level);
 			PlayerPrefs.SetInt("LevelEndScore", levelEndScore);
