@@ -37,13 +37,13 @@ public class startUpSeeSharp : MonoBehaviour {
 	private int incFactor = 20;
 
 	private int levelEndScore;
-	private int thighScore;
+	private int highScore;
 	private float buttonHeight;
 	private float buttonWidth;
 	
 	// Use this for initialization
 	void Start () {
-		thighScore = PlayerPrefs.GetInt("HighScore", 0);
+		highScore = PlayerPrefs.GetInt("HighScore", 0);
 		buttonHeight = Screen.height/12;
 		buttonWidth = buttonHeight *3.54f;
 	
@@ -63,7 +63,7 @@ public class startUpSeeSharp : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("Level", level);
 			PlayerPrefs.SetInt("LevelEndScore", levelEndScore);
-			PlayerPrefs.SetInt("HighScore", thighScore);
+			PlayerPrefs.SetInt("HighScore", highScore);
 			PlayerPrefs.SetInt("Target", target);
 			
 			Application.Quit();
@@ -155,7 +155,7 @@ public class startUpSeeSharp : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("Level", level);
 			PlayerPrefs.SetInt("LevelEndScore", levelEndScore);
-			PlayerPrefs.SetInt("HighScore", thighScore);
+			PlayerPrefs.SetInt("HighScore", highScore);
 			PlayerPrefs.SetInt("Target", target);
 			
 			Application.Quit();
